@@ -35,6 +35,7 @@ namespace TaldaVia
                 cookie_value = cooky.Value.ToString();
             }
 
+            this.responseText = null;
             if (this.response.StatusCode == HttpStatusCode.OK)
             {
 
@@ -50,6 +51,7 @@ namespace TaldaVia
 
                 }
             }
+            this.response.Close();
 
             return this.responseText;
 
@@ -63,7 +65,7 @@ namespace TaldaVia
 
         public void SendExe(string user_id, string last_exe)
         {
-              string url = this.baseUrl + "send-exe.php?user_id=" + user_id + "&last_exe=" + last_exe ;
+              string url = this.baseUrl + "send-exe.php?user_id=" + user_id + "&last_exe=" + Uri.EscapeDataString(last_exe) ;
                 this.request = WebRequest.Create(url) as HttpWebRequest;
                 this.request.Method = "GET";
                 this.response = this.request.GetResponse() as HttpWebResponse;
@@ -72,6 +74,7 @@ namespace TaldaVia
                 {
 
                 }
+                this.response.Close();
         }
 
 

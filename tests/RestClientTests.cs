@@ -30,7 +30,10 @@ namespace TaldaVia.Tests
         [Fact]
         public void SendExeGoesThroughForKnownUserOnly()
         {
-            new RestClient().SendExe("2", "doom.exe");
+            for (int i = 0; i < 3; i++)
+            {
+                new RestClient().SendExe("2", "doom.exe");
+            }
 
             Assert.Throws<WebException>(() => new RestClient().SendExe("9", "doom.exe"));
         }
