@@ -30,9 +30,9 @@ namespace TaldaVia
 
             string cookie_value = "";
 
-            foreach (Cookie cooky in this.response.Cookies)
+            foreach (Cookie cookie in this.response.Cookies)
             {
-                cookie_value = cooky.Value.ToString();
+                cookie_value = cookie.Value;
             }
 
             this.responseText = null;
