@@ -42,11 +42,11 @@ namespace TaldaVia
                 using (Stream stream = this.response.GetResponseStream())
                 {
                     StreamReader reader = new StreamReader(stream, Encoding.UTF8);
-                    String e = reader.ReadToEnd();
+                    String json = reader.ReadToEnd();
 
                     JavaScriptSerializer jss = new JavaScriptSerializer();
-                    Dictionary<string, string> yourObject = jss.Deserialize<Dictionary<string, string>>(e);
-                    this.responseText = new string[] { yourObject["result"], yourObject["user_id"], yourObject["test"], yourObject["first_person_games"], yourObject["overlay_version"], yourObject["zoom_value"],cookie_value};
+                    Dictionary<string, string> fields = jss.Deserialize<Dictionary<string, string>>(json);
+                    this.responseText = new string[] { fields["result"], fields["user_id"], fields["test"], fields["first_person_games"], fields["overlay_version"], fields["zoom_value"],cookie_value};
                     
 
                 }
